@@ -5,7 +5,7 @@ using UnityEngine;
 /// Driven externally through enemyTruckUpdate. It drives in along X, fires about every 3 seconds,
 /// and reports death through isDead.
 /// </summary>
-public class EnemyTruck : MonoBehaviour
+public class EnemyTruck : Enemy
 {
     public GameObject levelComponents;
     private float chooperSpeedX = 50;
@@ -76,7 +76,7 @@ public class EnemyTruck : MonoBehaviour
                 shootFirstTime += Time.deltaTime;
                 if (!onDestinationX)
                 {
-                    this.GetComponent<Transform>().position = Vector3.MoveTowards(new Vector3(this.GetComponent<Transform>().position.x, this.GetComponent<Transform>().position.y, 1), new Vector3(moveToX * Time.deltaTime, this.GetComponent<Transform>().position.y, 1), chooperSpeedX * Time.deltaTime);
+                    this.GetComponent<Transform>().position = Vector3.MoveTowards(new Vector3(this.GetComponent<Transform>().position.x, this.GetComponent<Transform>().position.y, 1), new Vector3(moveToX, this.GetComponent<Transform>().position.y, 1), chooperSpeedX * Time.deltaTime);
                     if (this.GetComponent<Transform>().position.x == moveToX)
                         this.onDestinationX = true;
                 }
@@ -223,7 +223,7 @@ public class EnemyTruck : MonoBehaviour
         Vector3.MoveTowards(this.GetComponent<Transform>().position, new Vector3(this.GetComponent<Transform>().position.x, this.GetComponent<Transform>().position.y - 10, this.GetComponent<Transform>().position.z), 60);
     }
 
-    public void setLifeToCero()
+    public override void setLifeToCero()
     {
         life = 0;
     }

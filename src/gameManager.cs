@@ -134,8 +134,8 @@ public class GameManager : MonoBehaviour {
 		case GameState.GameScreen:
 			levelScript.levelUpdate();
 			break;
-		// This state repeats every step until the panel reaches full scale, so the cup checks,
-		// score text and coin save all run again on each step of the animation.
+		// This state repeats every step until the panel reaches full scale, so the cup checks
+		// and score text run again on each step of the animation.
 		case GameState.InitializeGameOver:
 
 			gameOverScreen.SetActive(true);
@@ -244,17 +244,15 @@ public class GameManager : MonoBehaviour {
 			// The coins shown are this round's total, not the saved balance.
 			GameObject.FindGameObjectWithTag("ui_gameover_val_youget").GetComponent<Text>().text = LevelManager.coinsPoints.ToString();
 
-			// The saved total grows by coinsPoints on every step this state runs, not once per
-			// game over.
-			PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") + LevelManager.coinsPoints);
-
-
 			// Growing by 0.08 per step, a panel starting at scale 0 passes 1 after 13 steps and is
 			// then snapped to exactly 1; a panel already at 1 or above skips the animation.
 			if(gameOverScreen.GetComponent<RectTransform>().localScale.x < 1) {
 				gameOverScreen.GetComponent<RectTransform>().localScale = new Vector3(gameOverScreen.GetComponent<RectTransform>().localScale.x + 0.08f, gameOverScreen.GetComponent<RectTransform>().localScale.y + 0.08f, 1);
 			} else {
 					gameOverScreen.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
+					// The saved total grows by coinsPoints once, on the step that ends the
+					// animation.
+					PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") + LevelManager.coinsPoints);
 					gameState = GameState.GameOver;
 				}
 
