@@ -256,40 +256,25 @@ public class LevelManager : MonoBehaviour
     /// </summary>
     void countDown()
     {
-        switch (countDownState)
+        if (countDownState == CountDownState.threeSet)
         {
-            case CountDownState.threeSet:
-                countDownText.text = "3";
-                countDownTimer = 0;
-                countDownState = CountDownState.three;
-                break;
-            case CountDownState.three:
-                countDownTimer += Time.deltaTime;
-                if (countDownTimer >= 1)
-                {
-                    countDownText.text = "2";
-                    countDownTimer = 0;
-                    countDownState = CountDownState.two;
-                }
-                break;
-            case CountDownState.two:
-                countDownTimer += Time.deltaTime;
-                if (countDownTimer >= 1)
-                {
-                    countDownText.text = "1";
-                    countDownTimer = 0;
-                    countDownState = CountDownState.one;
-                }
-                break;
-            case CountDownState.one:
-                countDownTimer += Time.deltaTime;
-                if (countDownTimer >= 1)
-                {
-                    countDownText.text = "";
-                    levelState = LevelState.Running;
-                }
-                break;
+            countDownTimer = 0;
+            countDownState = CountDownState.three;
         }
+        else
+        {
+            countDownTimer += Time.deltaTime;
+            if (countDownTimer >= 1)
+            {
+                countDownTimer = 0;
+                if (countDownState == CountDownState.one)
+                    levelState = LevelState.Running;
+                else
+                    countDownState++;
+            }
+        }
+        // three shows "3", two "2", one "1"
+        countDownText.text = levelState == LevelState.Running ? "" : (4 - (int)countDownState).ToString();
     }
 
     void runningUpdate()
@@ -377,22 +362,9 @@ public class LevelManager : MonoBehaviour
     void spawnChopper()
     {
         bool fromLeft = Random.Range(0, 2) == 0;
-        GameObject prefab;
-        switch (theme)
-        {
-            case THEME_EGIPT:
-                prefab = fromLeft ? levelComponent.brownChopperLeftPrefab : levelComponent.brownChopperRightPrefab;
-                break;
-            case THEME_ARTIC:
-                prefab = fromLeft ? levelComponent.whiteChopperLeftPrefab : levelComponent.whiteChopperRightPrefab;
-                break;
-            case THEME_DOWNTOWN:
-                prefab = fromLeft ? levelComponent.blackChopperLeftPrefab : levelComponent.blackChopperRightPrefab;
-                break;
-            default:
-                prefab = fromLeft ? levelComponent.chopperLeftPrefab : levelComponent.chopperRightPrefab;
-                break;
-        }
+        GameObject prefab = fromLeft
+            ? byTheme(levelComponent.chopperLeftPrefab, levelComponent.brownChopperLeftPrefab, levelComponent.whiteChopperLeftPrefab, levelComponent.blackChopperLeftPrefab)
+            : byTheme(levelComponent.chopperRightPrefab, levelComponent.brownChopperRightPrefab, levelComponent.whiteChopperRightPrefab, levelComponent.blackChopperRightPrefab);
 
         GameObject chopper = Instantiate(prefab, new Vector3(fromLeft ? -540 : 540, Random.Range(60f, 220f), 1), Quaternion.identity);
         Enemy enemy = chopper.GetComponent<Enemy>();
@@ -405,22 +377,9 @@ public class LevelManager : MonoBehaviour
     void spawnTruck()
     {
         bool fromLeft = Random.Range(0, 2) == 0;
-        GameObject prefab;
-        switch (theme)
-        {
-            case THEME_EGIPT:
-                prefab = fromLeft ? levelComponent.brownTruckLeftPrefab : levelComponent.brownTruckRightPrefab;
-                break;
-            case THEME_ARTIC:
-                prefab = fromLeft ? levelComponent.whiteTruckLeftPrefab : levelComponent.whiteTruckRightPrefab;
-                break;
-            case THEME_DOWNTOWN:
-                prefab = fromLeft ? levelComponent.blackTruckLeftPrefab : levelComponent.blackTruckRightPrefab;
-                break;
-            default:
-                prefab = fromLeft ? levelComponent.greenTruckLeftPrefab : levelComponent.greenTruckRightPrefab;
-                break;
-        }
+        GameObject prefab = fromLeft
+            ? byTheme(levelComponent.greenTruckLeftPrefab, levelComponent.brownTruckLeftPrefab, levelComponent.whiteTruckLeftPrefab, levelComponent.blackTruckLeftPrefab)
+            : byTheme(levelComponent.greenTruckRightPrefab, levelComponent.brownTruckRightPrefab, levelComponent.whiteTruckRightPrefab, levelComponent.blackTruckRightPrefab);
 
         GameObject truckObject = Instantiate(prefab, new Vector3(fromLeft ? -540 : 540, TRUCK_Y, 1), Quaternion.identity);
         EnemyTruck truck = truckObject.GetComponent<EnemyTruck>();
@@ -463,49 +422,20 @@ public class LevelManager : MonoBehaviour
     {
         bool fromLeft = Random.Range(0, 2) == 0;
         int animal = Random.Range(Constants.SPAWNANIMAL1, Constants.SPAWNANIMAL4 + 1);
-        GameObject boy, man, oldman, woman;
-        switch (theme)
-        {
-            case THEME_EGIPT:
-                boy = levelComponent.human_EgiptBoy;
-                man = levelComponent.human_EgiptMan;
-                oldman = levelComponent.human_EgiptOldman;
-                woman = levelComponent.human_EgiptWoman;
-                break;
-            case THEME_ARTIC:
-                boy = levelComponent.human_ArticBoy;
-                man = levelComponent.human_ArticMan;
-                oldman = levelComponent.human_ArticOldman;
-                woman = levelComponent.human_ArticWoman;
-                break;
-            case THEME_DOWNTOWN:
-                boy = levelComponent.human_DowntownBoy;
-                man = levelComponent.human_DowntownMan;
-                oldman = levelComponent.human_DowntownOldman;
-                woman = levelComponent.human_DowntownWoman;
-                break;
-            default:
-                boy = levelComponent.human_ForestBoy;
-                man = levelComponent.human_ForestMan;
-                oldman = levelComponent.human_ForestOldman;
-                woman = levelComponent.human_ForestWoman;
-                break;
-        }
-
         GameObject prefab;
         switch (animal)
         {
             case Constants.SPAWNANIMAL1:
-                prefab = boy;
+                prefab = byTheme(levelComponent.human_ForestBoy, levelComponent.human_EgiptBoy, levelComponent.human_ArticBoy, levelComponent.human_DowntownBoy);
                 break;
             case Constants.SPAWNANIMAL2:
-                prefab = man;
+                prefab = byTheme(levelComponent.human_ForestMan, levelComponent.human_EgiptMan, levelComponent.human_ArticMan, levelComponent.human_DowntownMan);
                 break;
             case Constants.SPAWNANIMAL3:
-                prefab = oldman;
+                prefab = byTheme(levelComponent.human_ForestOldman, levelComponent.human_EgiptOldman, levelComponent.human_ArticOldman, levelComponent.human_DowntownOldman);
                 break;
             default:
-                prefab = woman;
+                prefab = byTheme(levelComponent.human_ForestWoman, levelComponent.human_EgiptWoman, levelComponent.human_ArticWoman, levelComponent.human_DowntownWoman);
                 break;
         }
 
@@ -712,23 +642,26 @@ public class LevelManager : MonoBehaviour
         if (background != null)
             Destroy(background);
 
-        GameObject prefab;
+        GameObject prefab = byTheme(levelComponent.bkgForestPrefab, levelComponent.bkgEgiptPrefab, levelComponent.bkgArticPrefab, levelComponent.bkgDowntownPrefab);
+        background = Instantiate(prefab, new Vector3(0, 0, 10), Quaternion.identity);
+    }
+
+    /// <summary>
+    /// The one of the four that belongs to the current theme.
+    /// </summary>
+    GameObject byTheme(GameObject forest, GameObject egipt, GameObject artic, GameObject downtown)
+    {
         switch (theme)
         {
             case THEME_EGIPT:
-                prefab = levelComponent.bkgEgiptPrefab;
-                break;
+                return egipt;
             case THEME_ARTIC:
-                prefab = levelComponent.bkgArticPrefab;
-                break;
+                return artic;
             case THEME_DOWNTOWN:
-                prefab = levelComponent.bkgDowntownPrefab;
-                break;
+                return downtown;
             default:
-                prefab = levelComponent.bkgForestPrefab;
-                break;
+                return forest;
         }
-        background = Instantiate(prefab, new Vector3(0, 0, 10), Quaternion.identity);
     }
 
     /// <summary>

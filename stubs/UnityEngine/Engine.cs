@@ -61,7 +61,6 @@ namespace UnityEngine
             visible.Clear();
             activeScene = pendingScene = -1;
             quitRequested = false;
-            Time.time = 0;
             Input.Reset();
         }
 
@@ -101,7 +100,6 @@ namespace UnityEngine
             Phase("LateUpdate");
             foreach (Animator a in Components<Animator>()) a.Advance(Time.deltaTime);
             Visibility();
-            Time.time += Time.deltaTime;
             EndOfFrame();
         }
 

@@ -284,7 +284,6 @@ namespace UnityEngine
         private float localAngle;
 
         public Transform parent => parentTransform;
-        public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
 
         public Vector3 lossyScale

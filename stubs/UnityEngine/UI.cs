@@ -107,7 +107,6 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public int buildIndex;
-        public string name;
     }
 
     public static class SceneManager
@@ -130,6 +129,6 @@ namespace UnityEngine.SceneManagement
         {
         }
 
-        public static Scene GetActiveScene() => new Scene { buildIndex = Engine.ActiveSceneIndex, name = Engine.ActiveSceneName };
+        public static Scene GetActiveScene() => new Scene { buildIndex = Engine.ActiveSceneIndex };
     }
 }
