@@ -154,21 +154,12 @@ public static class GameScene
         parts.itemLife = Engine.MakePrefab(Pickup("itemLife"));
         parts.itemShield = Engine.MakePrefab(Pickup("itemShield"));
 
-        GameObject ufo = Flying("bkgUfoEffect", 80, 30);
-        ufo.AddComponent<BkgUfoEffectController>().levelComponent = parts;
-        parts.bkgUfoEffect = Engine.MakePrefab(ufo);
-        GameObject ufoBullet = Flying("bkgUfoEffectBullet", 6, 6);
-        ufoBullet.AddComponent<BkgUfoEffectBulletController>();
-        parts.bkgUfoEffectBullet = Engine.MakePrefab(ufoBullet);
-        GameObject ufos = Flying("bkgUfosEffect", 120, 30);
-        ufos.AddComponent<BkgUfosEffectController>();
-        parts.bkgUfosEffect = Engine.MakePrefab(ufos);
-        GameObject chopperLeft = Flying("bkgChopperEffectLeft", 50, 20);
-        chopperLeft.AddComponent<bkgChopperEffectController>();
-        parts.bkgChopperEffectLeft = Engine.MakePrefab(chopperLeft);
-        GameObject chopperRight = Flying("bkgChopperEffectRight", 50, 20);
-        chopperRight.AddComponent<bkgChopperEffectController>();
-        parts.bkgChopperEffectRight = Engine.MakePrefab(chopperRight);
+        parts.bkgUfoEffect = Flying<BkgUfoEffectController>("bkgUfoEffect", 80, 30);
+        parts.bkgUfoEffect.GetComponent<BkgUfoEffectController>().levelComponent = parts;
+        parts.bkgUfoEffectBullet = Flying<BkgUfoEffectBulletController>("bkgUfoEffectBullet", 6, 6);
+        parts.bkgUfosEffect = Flying<BkgUfosEffectController>("bkgUfosEffect", 120, 30);
+        parts.bkgChopperEffectLeft = Flying<bkgChopperEffectController>("bkgChopperEffectLeft", 50, 20);
+        parts.bkgChopperEffectRight = Flying<bkgChopperEffectController>("bkgChopperEffectRight", 50, 20);
     }
 
     private static GameObject Enemy<TEnemy, TCannon>(string name, GameObject manager, float w, float h) where TEnemy : Enemy, new() where TCannon : MonoBehaviour, new()
@@ -206,11 +197,15 @@ public static class GameScene
         return go;
     }
 
-    private static GameObject Flying(string name, float w, float h)
+    /// <summary>
+    /// A background effect prefab: a sprite with a body that its script moves.
+    /// </summary>
+    private static GameObject Flying<T>(string name, float w, float h) where T : MonoBehaviour, new()
     {
         GameObject go = Kit.Sprite(name, null, null, 0, 0, w, h);
         go.AddComponent<Rigidbody2D>().gravityScale = 0;
-        return go;
+        go.AddComponent<T>();
+        return Engine.MakePrefab(go);
     }
 
     private static GameObject Falling(string name, GameObject manager)
