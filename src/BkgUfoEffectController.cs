@@ -95,7 +95,8 @@ public class BkgUfoEffectController : MonoBehaviour
         if (isShooting)
         {
             // shootingTimer measures the whole firing spell; shootingCoolingTimer spaces the
-            // shots.
+            // shots. It stays still while firing.
+            GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
             shootingTimer += Time.deltaTime;
             // The cooling timer starts at 0, so the first bullet comes after 1.5 s and the next
             // after another 1.5 s, giving about two bullets in 4 s.
@@ -105,9 +106,8 @@ public class BkgUfoEffectController : MonoBehaviour
                 // 1.
                 GameObject bullet = Instantiate(levelComponent.bkgUfoEffectBullet, new Vector3(GetComponent<Rigidbody2D>().position.x - GetComponent<SpriteRenderer>().bounds.size.x / 14, GetComponent<Rigidbody2D>().position.y - GetComponent<SpriteRenderer>().bounds.size.y / 2, 1), GetComponent<Transform>().rotation);
                 bullet.GetComponent<Transform>().Rotate(new Vector3(0, 0, -90));
-                // Fall speed comes from this frame's deltaTime: at 60 fps, 8000 × 1/60 ≈ 133 units
-                // per second.
-                bullet.GetComponent<Rigidbody2D>().velocity = new Vector2(0, -8000 * Time.deltaTime);
+                // Falls at 133 units per second whatever the frame rate.
+                bullet.GetComponent<Rigidbody2D>().velocity = new Vector2(0, -133);
                 shootingCoolingTimer = 0;
             }
             else

@@ -574,8 +574,8 @@ public class LevelManager : MonoBehaviour
         foreach (EnemyTruck truck in trucks)
             truck.cleanEnemyBulletsFromScreen();
 
-        foreach (GameObject bullet in GameObject.FindGameObjectsWithTag("UfoBullet"))
-            Destroy(bullet);
+        if (player != null)
+            player.cleanFriendlyBulletsFromScreen();
     }
 
     /// <summary>

@@ -175,7 +175,7 @@ public class Player : MonoBehaviour
     {
         if (levelEnded)
         {
-            if (GetComponent<Transform>().position.x != 0 && GetComponent<Transform>().position.y != 0)
+            if (GetComponent<Transform>().position.x != 0 || GetComponent<Transform>().position.y != 0)
             {
                 GetComponent<Transform>().position = Vector3.MoveTowards(GetComponent<Transform>().position, new Vector3(0, 0, 1), 100 * Time.deltaTime);
             }
@@ -195,7 +195,7 @@ public class Player : MonoBehaviour
         }
         else
         {
-            if (LevelManager.levelState == LevelManager.LevelState.Running)
+            if (LevelManager.levelState == LevelManager.LevelState.Running && controlsEnable)
             {
                 // The cooldown keeps falling every step. A shot resets it to fireDelay (0.15 s),
                 // which allows about 6 to 7 shots per second.
@@ -238,6 +238,7 @@ public class Player : MonoBehaviour
                         // This turns the bullet to face its travel direction. Straight up, (0,1),
                         // gives 90 degrees.
                         bullet.GetComponent<Transform>().eulerAngles = new Vector3(0f, 0f, Mathf.Atan2(directionRight.y, directionRight.x) * Mathf.Rad2Deg);
+                        bulletsOnScreen.Add(bullet);
 
                         shootingIteration++;
                         if (shootingIteration == 2)

@@ -36,8 +36,9 @@ public class item_btn_controller_life : MonoBehaviour
         {
             PlayerPrefs.SetInt("item_lives", PlayerPrefs.GetInt("item_lives") - 1);
             ui_btn_item_life_quantity.text = PlayerPrefs.GetInt("item_lives").ToString();
-            // Requires Update to have found the Player first. If clicked before that, player is
-            // null and this throws after the stock was already spent.
+            // Update only finds the Player while running, so a press before that looks it up here.
+            if (player == null)
+                player = GameObject.FindGameObjectWithTag("Player");
             player.GetComponent<Player>().rechargeLife();
         }
     }

@@ -40,6 +40,8 @@ public class item_btn_controller_shield : MonoBehaviour
             // The stock is decremented and saved before the shield turns on.
             PlayerPrefs.SetInt("item_shields", PlayerPrefs.GetInt("item_shields") - 1);
             ui_btn_item_shield_quantity.text = PlayerPrefs.GetInt("item_shields").ToString();
+            if (player == null)
+                player = GameObject.FindGameObjectWithTag("Player");
             player.GetComponent<Player>().setShieldOn(0);
         }
     }

@@ -66,12 +66,13 @@ public class playButtonController : MonoBehaviour
 
         }
 
-        // Once set, this stays true, so the store button is zeroed and Fading is called again on
-        // every later tick until the scene changes.
+        // Both flags are cleared, so the store button is zeroed and Fading is called once.
         if (hideHologramBody)
         {
             GameObject.FindGameObjectWithTag("buttonStore").GetComponent<Transform>().localScale = Vector3.zero;
             StartCoroutine("Fading");
+            hideMainScreenUI = false;
+            hideHologramBody = false;
         }
     }
 

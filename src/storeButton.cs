@@ -65,11 +65,13 @@ public class storeButton : MonoBehaviour {
 			}
 		}
 
-		// This stays true, so these calls repeat on every fixed step until the scene is replaced.
+		// Both flags are cleared, so these calls run once.
 		if (hideHologramBody) {
 			SceneManager.UnloadSceneAsync(1);
 			// Single-mode load replaces the scenes that are open.
 			SceneManager.LoadScene("StoreScreen");
+			hideMainScreenUI = false;
+			hideHologramBody = false;
 		}
 	}
 

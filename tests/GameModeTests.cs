@@ -59,9 +59,14 @@ public class GameModeTests : GameSceneTest
     public void EnemiesFireBackAndAHitCostsAHeart()
     {
         Play(2);
+        // Fires down and to the left, below the choppers, so its bullets stay on screen a while.
+        Run("drag joystickRight -100 -50");
         Until(() => All("enemyBullet").Any(), 10);
         Until(() => !HeartShown(3), 30);
         Assert.True(HeartShown(2));
         Assert.Equal(2, Saucer.getLife());
+        // The hit clears the saucer's bullets; at most two are fired since.
+        Run("wait 0.1");
+        Assert.InRange(All("ufoBullet").Length, 0, 2);
     }
 }

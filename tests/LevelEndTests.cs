@@ -12,7 +12,7 @@ public class LevelEndTests : GameSceneTest
         Assert.Single(All("fireworks"));
         Assert.Empty(All("chopper"));
         Until(() => All("playerDisappear").Any(), 5);
-        Assert.True(Where(Saucer).x == 0 || Where(Saucer).y == 0);
+        Assert.Equal(Vector2.zero, Where(Saucer));
         Run("wait 0.6");
         Assert.False(Saucer.GetComponent<SpriteRenderer>().enabled);
 

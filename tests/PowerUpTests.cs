@@ -33,7 +33,11 @@ public class PowerUpTests : GameSceneTest
     [Fact]
     public void TheLifePowerUpRefillsTheHearts()
     {
-        Play(2, "item_lives=1");
+        ToGame(2, "item_lives=2");
+        // Pressed in the countdown, before the button has looked up the saucer.
+        Run("click tapToContinue", "click buttonLife");
+        Assert.Equal(1, Pref("item_lives"));
+        Until(() => LevelManager.levelState == LevelManager.LevelState.Running, 4);
         Assert.Contains("not interactable", Run("click buttonLife"));
         Until(() => Saucer.getLife() == 2, 30);
         Run("wait 0.1", "click buttonLife", "wait 0.1");
