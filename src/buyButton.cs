@@ -87,7 +87,7 @@ public class buyButton : MonoBehaviour
 			//decrement coins
 			PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins")- int.Parse(this.ui_storescene_shieldpanel_coinvalue.text));
 			//update quantity and coins
-			this.ui_storescene_coinvalue.text = ((int)PlayerPrefs.GetInt("coins")).ToString();
+			this.ui_storescene_coinvalue.text = PlayerPrefs.GetInt("coins").ToString();
 			// Counts are shown with an "x" prefix, such as "x3", to match how the button label is
 			// displayed.
 			this.ui_storescene_shieldbutton_itemquatity.text = "x" + PlayerPrefs.GetInt("item_shields").ToString(); 
@@ -104,7 +104,7 @@ public class buyButton : MonoBehaviour
 			//decrement coins
 			PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins")- int.Parse(this.ui_storescene_lifepanel_coinvalue.text));
 			//update quantity and coins
-			this.ui_storescene_coinvalue.text = ((int)PlayerPrefs.GetInt("coins")).ToString();
+			this.ui_storescene_coinvalue.text = PlayerPrefs.GetInt("coins").ToString();
 			this.ui_storescene_lifebutton_itemquatity.text = "x" + PlayerPrefs.GetInt("item_lives").ToString();
 			
 			
@@ -117,7 +117,7 @@ public class buyButton : MonoBehaviour
 			//decrement coins
 			PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins")- int.Parse(this.ui_storescene_landattackpanel_coinvalue.text));
 			//update quantity and coins
-			this.ui_storescene_coinvalue.text = ((int)PlayerPrefs.GetInt("coins")).ToString();
+			this.ui_storescene_coinvalue.text = PlayerPrefs.GetInt("coins").ToString();
 			this.ui_storescene_landattackbutton_itemquatity.text = "x" + PlayerPrefs.GetInt("item_landattack").ToString(); 
 			
 			
@@ -137,7 +137,7 @@ public class buyButton : MonoBehaviour
 				//decrement coins
 				PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins")-price);
 				//update quantity and coins
-				this.ui_storescene_coinvalue.text = ((int)PlayerPrefs.GetInt("coins")).ToString();
+				this.ui_storescene_coinvalue.text = PlayerPrefs.GetInt("coins").ToString();
 				// The enabled "bought" marker is what itemController reads to decide between buy
 				// and equip when this skin is selected again. The PlayerPrefs key is not used for
 				// that.
@@ -158,7 +158,7 @@ public class buyButton : MonoBehaviour
 			//decrement coins
 			PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins")- int.Parse(this.ui_storescene_skin2panel_coinvalue.text));
 			//update quantity and coins
-			this.ui_storescene_coinvalue.text = ((int)PlayerPrefs.GetInt("coins")).ToString();
+			this.ui_storescene_coinvalue.text = PlayerPrefs.GetInt("coins").ToString();
 			this.ui_storescene_skin2button_bought.enabled=true;
 			
 			GameObject.FindGameObjectWithTag("ui_storeScene_buybutton").GetComponent<Button>().interactable=false;
@@ -172,7 +172,7 @@ public class buyButton : MonoBehaviour
 			//decrement coins
 			PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins")- int.Parse(this.ui_storescene_skin3panel_coinvalue.text));
 			//update quantity and coins
-			this.ui_storescene_coinvalue.text = ((int)PlayerPrefs.GetInt("coins")).ToString();
+			this.ui_storescene_coinvalue.text = PlayerPrefs.GetInt("coins").ToString();
 			this.ui_storescene_skin3button_bought.enabled=true;
 			
 			GameObject.FindGameObjectWithTag("ui_storeScene_buybutton").GetComponent<Button>().interactable=false;
@@ -186,7 +186,7 @@ public class buyButton : MonoBehaviour
 			//decrement coins
 			PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins")- int.Parse(this.ui_storescene_skin4panel_coinvalue.text));
 			//update quantity and coins
-			this.ui_storescene_coinvalue.text = ((int)PlayerPrefs.GetInt("coins")).ToString();
+			this.ui_storescene_coinvalue.text = PlayerPrefs.GetInt("coins").ToString();
 			this.ui_storescene_skin4button_bought.enabled=true;
 			
 			GameObject.FindGameObjectWithTag("ui_storeScene_buybutton").GetComponent<Button>().interactable=false;
