@@ -16,10 +16,9 @@ public class EnemyCannon : MonoBehaviour
     public void enemyCannonUpdate()
     {
         //Calculate the direction 
-        Vector3 lookVec = Vector3.zero;
         // lookVec points from the player to the cannon. It needs an object tagged Player that has
         // a Rigidbody2D.
-        lookVec = new Vector3(this.GetComponent<Rigidbody2D>().position.x - GameObject.FindGameObjectWithTag("Player").GetComponent<Rigidbody2D>().position.x, this.GetComponent<Rigidbody2D>().position.y - GameObject.FindGameObjectWithTag("Player").GetComponent<Rigidbody2D>().position.y, 0f);
+        Vector3 lookVec = new Vector3(this.GetComponent<Rigidbody2D>().position.x - GameObject.FindGameObjectWithTag("Player").GetComponent<Rigidbody2D>().position.x, this.GetComponent<Rigidbody2D>().position.y - GameObject.FindGameObjectWithTag("Player").GetComponent<Rigidbody2D>().position.y, 0f);
         // Atan2 turns the vector into a Z angle in degrees, e.g. lookVec (-1, 0) gives 180.
         this.GetComponent<Transform>().eulerAngles = new Vector3(0, 0, Mathf.Atan2(lookVec.y, lookVec.x) * Mathf.Rad2Deg);
     }

@@ -126,10 +126,9 @@ public class EnemyTruck : Enemy
                         }
                     }
                     
-                    var bulletInstantiate = levelComponents.GetComponent<LevelComponent>().enemyBullet;
                     // GetComponentInChildren<Transform> returns this object's own Transform, so
                     // the spawn point is the truck's localPosition plus (i, k).
-                    GameObject bullet = Instantiate(bulletInstantiate, new Vector3(this.GetComponentInChildren<Transform>().localPosition.x + i, this.GetComponentInChildren<Transform>().localPosition.y + k, 1), this.GetComponent<Transform>().rotation);
+                    GameObject bullet = Instantiate(levelComponents.GetComponent<LevelComponent>().enemyBullet, new Vector3(this.GetComponentInChildren<Transform>().localPosition.x + i, this.GetComponentInChildren<Transform>().localPosition.y + k, 1), this.GetComponent<Transform>().rotation);
 
                     //Calculate the direction 
                     Vector2 dir = new Vector2((GameObject.FindGameObjectWithTag("Player").GetComponent<Rigidbody2D>().position.x - this.GetComponent<Transform>().position.x) - i, GameObject.FindGameObjectWithTag("Player").GetComponent<Rigidbody2D>().position.y - this.GetComponent<Transform>().position.y - k);
@@ -138,10 +137,9 @@ public class EnemyTruck : Enemy
 
 
                     //Look at the target
-                    Vector3 lookVec = Vector3.zero;
                     // The bullet is rotated with the same player-to-object angle used by the
                     // cannons.
-                    lookVec = new Vector3(bullet.GetComponent<Rigidbody2D>().position.x - GameObject.FindGameObjectWithTag("Player").GetComponent<Rigidbody2D>().position.x, bullet.GetComponent<Rigidbody2D>().position.y - GameObject.FindGameObjectWithTag("Player").GetComponent<Rigidbody2D>().position.y, 0f);
+                    Vector3 lookVec = new Vector3(bullet.GetComponent<Rigidbody2D>().position.x - GameObject.FindGameObjectWithTag("Player").GetComponent<Rigidbody2D>().position.x, bullet.GetComponent<Rigidbody2D>().position.y - GameObject.FindGameObjectWithTag("Player").GetComponent<Rigidbody2D>().position.y, 0f);
                     bullet.GetComponent<Transform>().eulerAngles = new Vector3(0, 0, Mathf.Atan2(lookVec.y, lookVec.x) * Mathf.Rad2Deg);
 
                     //Apply a constant speed to the bullet in the necessary direction in our case the player's position                                                   

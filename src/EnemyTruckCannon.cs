@@ -14,10 +14,9 @@ public class EnemyTruckCannon : MonoBehaviour
     public void enemyCannonUpdate()
     {
         //Calculate the direction 
-        Vector3 lookVec = Vector3.zero;
         // lookVec points from the player to the cannon, and there must be a Player-tagged object
         // with a Rigidbody2D.
-        lookVec = new Vector3(this.GetComponent<Rigidbody2D>().position.x - GameObject.FindGameObjectWithTag("Player").GetComponent<Rigidbody2D>().position.x, this.GetComponent<Rigidbody2D>().position.y - GameObject.FindGameObjectWithTag("Player").GetComponent<Rigidbody2D>().position.y, 0f);
+        Vector3 lookVec = new Vector3(this.GetComponent<Rigidbody2D>().position.x - GameObject.FindGameObjectWithTag("Player").GetComponent<Rigidbody2D>().position.x, this.GetComponent<Rigidbody2D>().position.y - GameObject.FindGameObjectWithTag("Player").GetComponent<Rigidbody2D>().position.y, 0f);
         // For example, a lookVec of (0, -1) gives a Z angle of -90 degrees.
         this.GetComponent<Transform>().eulerAngles = new Vector3(0, 0, Mathf.Atan2(lookVec.y, lookVec.x) * Mathf.Rad2Deg);
     }

@@ -228,7 +228,7 @@ public class Player : MonoBehaviour
                                 break;
                         }
                         // The stick input is normalised, so bullet speed is 650 at any tilt.
-                        bullet.GetComponent<Rigidbody2D>().velocity = new Vector3(directionRight.x, directionRight.y, directionRight.z) * 650;
+                        bullet.GetComponent<Rigidbody2D>().velocity = directionRight * 650;
 
                         if (bullet.GetComponent<Rigidbody2D>().velocity == Vector2.zero)
                         {

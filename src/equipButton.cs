@@ -40,8 +40,7 @@ public class equipButton : MonoBehaviour
 			PlayerPrefs.SetInt("equip_skin",0);
 			// The sprite is loaded from a Resources folder path. If that asset is absent, the load
 			// yields null and the preview gets no override sprite.
-			Sprite preview_image=Resources.Load<Sprite>("Store/preview_image_skin0");
-			ui_storescene_skinpreview.overrideSprite=preview_image;
+			ui_storescene_skinpreview.overrideSprite=Resources.Load<Sprite>("Store/preview_image_skin0");
 			
 		}
 		
@@ -49,32 +48,28 @@ public class equipButton : MonoBehaviour
 		if (this.itemButton5.GetComponent<Image>().color == new Color (1, 1, 1, 1)) {
 			Constants.EQUIPED_SKIN = 1;
 			PlayerPrefs.SetInt("equip_skin",1);
-			Sprite preview_image=Resources.Load<Sprite>("Store/preview_image_skin1");
-			ui_storescene_skinpreview.overrideSprite=preview_image;
+			ui_storescene_skinpreview.overrideSprite=Resources.Load<Sprite>("Store/preview_image_skin1");
 		}
 		
 
 		if (this.itemButton6.GetComponent<Image>().color == new Color (1, 1, 1, 1)) {
 			Constants.EQUIPED_SKIN = 2;
 			PlayerPrefs.SetInt("equip_skin",2);
-			Sprite preview_image=Resources.Load<Sprite>("Store/preview_image_skin2");
-			ui_storescene_skinpreview.overrideSprite=preview_image;
+			ui_storescene_skinpreview.overrideSprite=Resources.Load<Sprite>("Store/preview_image_skin2");
 		}
 		
 
 		if (this.itemButton7.GetComponent<Image>().color == new Color (1, 1, 1, 1)) {
 			Constants.EQUIPED_SKIN = 3;
 			PlayerPrefs.SetInt("equip_skin",3);
-			Sprite preview_image=Resources.Load<Sprite>("Store/preview_image_skin3");
-			ui_storescene_skinpreview.overrideSprite=preview_image;
+			ui_storescene_skinpreview.overrideSprite=Resources.Load<Sprite>("Store/preview_image_skin3");
 		}
 		
 
 		if (this.itemButton8.GetComponent<Image>().color == new Color (1, 1, 1, 1)) {
 			Constants.EQUIPED_SKIN = 4;
 			PlayerPrefs.SetInt("equip_skin",4);
-			Sprite preview_image=Resources.Load<Sprite>("Store/preview_image_skin4");
-			ui_storescene_skinpreview.overrideSprite=preview_image;
+			ui_storescene_skinpreview.overrideSprite=Resources.Load<Sprite>("Store/preview_image_skin4");
 		}
 		
 	}

@@ -32,24 +32,19 @@ public class storeSceneController : MonoBehaviour {
         // unchanged.
         switch (Constants.EQUIPED_SKIN) {
             case 0:
-                Sprite spriteSkin0 = Resources.Load<Sprite>("Store/preview_image_skin0");
-                ui_storescene_skinpreview.overrideSprite = spriteSkin0;
+                ui_storescene_skinpreview.overrideSprite = Resources.Load<Sprite>("Store/preview_image_skin0");
                 break;
             case 1:
-                Sprite spriteSkin1 = Resources.Load<Sprite>("Store/preview_image_skin1");
-                ui_storescene_skinpreview.overrideSprite = spriteSkin1;
+                ui_storescene_skinpreview.overrideSprite = Resources.Load<Sprite>("Store/preview_image_skin1");
                 break;
             case 2:
-                Sprite spriteSkin2 = Resources.Load<Sprite>("Store/preview_image_skin2");
-                ui_storescene_skinpreview.overrideSprite = spriteSkin2;
+                ui_storescene_skinpreview.overrideSprite = Resources.Load<Sprite>("Store/preview_image_skin2");
                 break;
             case 3:
-                Sprite spriteSkin3 = Resources.Load<Sprite>("Store/preview_image_skin3");
-                ui_storescene_skinpreview.overrideSprite = spriteSkin3;
+                ui_storescene_skinpreview.overrideSprite = Resources.Load<Sprite>("Store/preview_image_skin3");
                 break;
             case 4:
-                Sprite spriteSkin4 = Resources.Load<Sprite>("Store/preview_image_skin4");
-                ui_storescene_skinpreview.overrideSprite = spriteSkin4;
+                ui_storescene_skinpreview.overrideSprite = Resources.Load<Sprite>("Store/preview_image_skin4");
                 break;
         }
 
