@@ -98,20 +98,20 @@ public class GameManager : MonoBehaviour {
 			// A SELECTED_GAMEMODE outside 0 to 4 runs no LevelSetup but still moves on to
 			// GameScreen.
 			switch(Constants.SELECTED_GAMEMODE) {
-			case 0:
-				levelScript.LevelSetup(0);
+			case Constants.GAMEMODE_JUSTSURVIVE:
+				levelScript.LevelSetup(Constants.GAMEMODE_JUSTSURVIVE);
 				break;
-			case 1:
-				levelScript.LevelSetup(1);
+			case Constants.GAMEMODE_TAKEALLYOUCAN:
+				levelScript.LevelSetup(Constants.GAMEMODE_TAKEALLYOUCAN);
 				break;
-			case 2:
-				levelScript.LevelSetup(2);
+			case Constants.GAMEMODE_CHOPPERRAMPAGE:
+				levelScript.LevelSetup(Constants.GAMEMODE_CHOPPERRAMPAGE);
 				break;
-			case 3:
-				levelScript.LevelSetup(3);
+			case Constants.GAMEMODE_LANDFURY:
+				levelScript.LevelSetup(Constants.GAMEMODE_LANDFURY);
 				break;
-			case 4:
-				levelScript.LevelSetup(4);
+			case Constants.GAMEMODE_RUNKIDRUN:
+				levelScript.LevelSetup(Constants.GAMEMODE_RUNKIDRUN);
 				break;
 
 			}
@@ -153,7 +153,7 @@ public class GameManager : MonoBehaviour {
 			// Each mode keeps cups in three bands of its own score; a score at or below the bronze
 			// floor earns no cup. For mode 0, 100 gives nothing, 101 bronze, 400 silver, 800 gold.
 			switch(LevelManager.gameType) {
-				case 0:
+				case Constants.GAMEMODE_JUSTSURVIVE:
 					if(LevelManager.timePoints > 100 && LevelManager.timePoints < 400) {
 						ui_gameover_img_coppercup.SetActive(true);
 						// Cup flags are only ever set to 1, so a lower score in a later round
@@ -172,7 +172,7 @@ public class GameManager : MonoBehaviour {
 					GameObject.FindGameObjectWithTag("ui_gameover_val_youscore").GetComponent<Text>().text = LevelManager.timePoints.ToString();
 					ui_gameover_img_clock.SetActive(true);
 					break;
-				case 1:
+				case Constants.GAMEMODE_TAKEALLYOUCAN:
 					if(LevelManager.personPoints > 20 && LevelManager.personPoints < 60) {
 						ui_gameover_img_coppercup.SetActive(true);
 						PlayerPrefs.SetInt("gamemod2_cup1",1);
@@ -189,7 +189,7 @@ public class GameManager : MonoBehaviour {
 					GameObject.FindGameObjectWithTag("ui_gameover_val_youscore").GetComponent<Text>().text = LevelManager.personPoints.ToString();
 					ui_gameover_img_person.SetActive(true);
 					break;
-				case 2:
+				case Constants.GAMEMODE_CHOPPERRAMPAGE:
 					if(LevelManager.chopperPoints > 15 && LevelManager.chopperPoints < 30) {
 						ui_gameover_img_coppercup.SetActive(true);
 						PlayerPrefs.SetInt("gamemod3_cup1",1);
@@ -206,7 +206,7 @@ public class GameManager : MonoBehaviour {
 					GameObject.FindGameObjectWithTag("ui_gameover_val_youscore").GetComponent<Text>().text = LevelManager.chopperPoints.ToString();
 					ui_gameover_img_chopper.SetActive(true);
 					break;
-				case 3:
+				case Constants.GAMEMODE_LANDFURY:
 					if(LevelManager.tankPoints > 15 && LevelManager.tankPoints < 30) {
 						ui_gameover_img_coppercup.SetActive(true);
 						PlayerPrefs.SetInt("gamemod4_cup1",1);
@@ -223,7 +223,7 @@ public class GameManager : MonoBehaviour {
 					GameObject.FindGameObjectWithTag("ui_gameover_val_youscore").GetComponent<Text>().text = LevelManager.tankPoints.ToString();
 					ui_gameover_img_tank.SetActive(true);
 					break;
-				case 4:
+				case Constants.GAMEMODE_RUNKIDRUN:
 					if(LevelManager.kidPoints > 20 && LevelManager.kidPoints < 40) {
 						ui_gameover_img_coppercup.SetActive(true);
 						PlayerPrefs.SetInt("gamemod5_cup1",1);

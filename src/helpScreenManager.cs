@@ -61,7 +61,7 @@ public class helpScreenManager : MonoBehaviour
         {
             // Mode 0 shows trophy targets as times with a double-apostrophe suffix. The other
             // modes show plain counts.
-            case 0:
+            case Constants.GAMEMODE_JUSTSURVIVE:
                 ui_helpscreen_img_gamemode1.enabled = true;
                 ui_helpscreen_txt_gamemode1.enabled = true;
 
@@ -71,7 +71,7 @@ public class helpScreenManager : MonoBehaviour
                 ui_helpscreen_platecup_text.text = "400''";
                 ui_helpscreen_goldcup_text.text = "800''";
                 break;
-            case 1:
+            case Constants.GAMEMODE_TAKEALLYOUCAN:
                 ui_helpscreen_img_gamemode2.enabled = true;
                 ui_helpscreen_txt_gamemode2.enabled = true;
 
@@ -79,7 +79,7 @@ public class helpScreenManager : MonoBehaviour
                 ui_helpscreen_platecup_text.text = "60";
                 ui_helpscreen_goldcup_text.text = "100";
                 break;
-            case 2:
+            case Constants.GAMEMODE_CHOPPERRAMPAGE:
                 ui_helpscreen_img_gamemode3.enabled = true;
                 ui_helpscreen_txt_gamemode3.enabled = true;
 
@@ -88,7 +88,7 @@ public class helpScreenManager : MonoBehaviour
                 ui_helpscreen_goldcup_text.text = "60";
                 break;
             // Mode 3 repeats mode 2's targets of 15, 30 and 60.
-            case 3:
+            case Constants.GAMEMODE_LANDFURY:
                 ui_helpscreen_img_gamemode4.enabled = true;
                 ui_helpscreen_txt_gamemode4.enabled = true;
 
@@ -96,7 +96,7 @@ public class helpScreenManager : MonoBehaviour
                 ui_helpscreen_platecup_text.text = "30";
                 ui_helpscreen_goldcup_text.text = "60";
                 break;
-            case 4:
+            case Constants.GAMEMODE_RUNKIDRUN:
                 ui_helpscreen_img_gamemode5.enabled = true;
                 ui_helpscreen_txt_gamemode5.enabled = true;
 

@@ -89,19 +89,19 @@ public class playButtonController : MonoBehaviour
             switch (gameObject.name)
             {
                 case "buttonJustSurvive":
-                    Constants.SELECTED_GAMEMODE = 0;
+                    Constants.SELECTED_GAMEMODE = Constants.GAMEMODE_JUSTSURVIVE;
                     break;
                 case "buttonTakeAllYouCan":
-                    Constants.SELECTED_GAMEMODE = 1;
+                    Constants.SELECTED_GAMEMODE = Constants.GAMEMODE_TAKEALLYOUCAN;
                     break;
                 case "buttonChopperRampage":
-                    Constants.SELECTED_GAMEMODE = 2;
+                    Constants.SELECTED_GAMEMODE = Constants.GAMEMODE_CHOPPERRAMPAGE;
                     break;
                 case "buttonLandFury":
-                    Constants.SELECTED_GAMEMODE = 3;
+                    Constants.SELECTED_GAMEMODE = Constants.GAMEMODE_LANDFURY;
                     break;
                 case "buttonRunKidRun":
-                    Constants.SELECTED_GAMEMODE = 4;
+                    Constants.SELECTED_GAMEMODE = Constants.GAMEMODE_RUNKIDRUN;
                     break;
             }
 
