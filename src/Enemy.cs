@@ -8,8 +8,8 @@ using UnityEngine;
 public class Enemy : MonoBehaviour
 {
     public GameObject levelComponents;
-    private float chooperSpeedX = 100;
-    private float chooperSpeedY = 50;
+    private float speedX = 100;
+    private float speedY = 50;
     private float bulletSpeed = 200;
     private float moveToX;
     private float moveToY;
@@ -71,8 +71,8 @@ public class Enemy : MonoBehaviour
                 if (!onDestination)
                 {
                     // X and Y move at their own speeds.
-                    Vector3 position = Vector3.MoveTowards(new Vector3(this.GetComponent<Transform>().position.x, this.GetComponent<Transform>().position.y, 1), new Vector3(moveToX, this.GetComponent<Transform>().position.y, 1), chooperSpeedX * Time.deltaTime);
-                    position = Vector3.MoveTowards(position, new Vector3(position.x, moveToY, 1), chooperSpeedY * Time.deltaTime);
+                    Vector3 position = Vector3.MoveTowards(new Vector3(this.GetComponent<Transform>().position.x, this.GetComponent<Transform>().position.y, 1), new Vector3(moveToX, this.GetComponent<Transform>().position.y, 1), speedX * Time.deltaTime);
+                    position = Vector3.MoveTowards(position, new Vector3(position.x, moveToY, 1), speedY * Time.deltaTime);
                     this.GetComponent<Transform>().position = position;
                     if (position.x == moveToX && position.y == moveToY)
                         this.onDestination = true;
@@ -91,17 +91,17 @@ public class Enemy : MonoBehaviour
                 if (shootFirstTime > 3)
                 {
                     // The muzzle is ahead of the cannon on the side the chopper faces.
-                    int i = 0;
+                    int muzzleX = 0;
                     if (comingFromLeft)
-                        i = 15;
+                        muzzleX = 15;
                     else
-                        i = -15;
+                        muzzleX = -15;
 
                     Transform cannon = this.GetComponentInChildren<EnemyCannon>().GetComponent<Transform>();
-                    GameObject bullet = Instantiate(levelComponents.GetComponent<LevelComponent>().enemyBullet, new Vector3(cannon.position.x + i, cannon.position.y, 1), this.GetComponent<Transform>().rotation);
+                    GameObject bullet = Instantiate(levelComponents.GetComponent<LevelComponent>().enemyBullet, new Vector3(cannon.position.x + muzzleX, cannon.position.y, 1), this.GetComponent<Transform>().rotation);
 
                     //Calculate the direction
-                    Vector2 dir = new Vector2(GameObject.FindGameObjectWithTag("Player").GetComponent<Rigidbody2D>().position.x - cannon.position.x - i, GameObject.FindGameObjectWithTag("Player").GetComponent<Rigidbody2D>().position.y - cannon.position.y);
+                    Vector2 dir = new Vector2(GameObject.FindGameObjectWithTag("Player").GetComponent<Rigidbody2D>().position.x - cannon.position.x - muzzleX, GameObject.FindGameObjectWithTag("Player").GetComponent<Rigidbody2D>().position.y - cannon.position.y);
                     //Normalize the direction
                     dir.Normalize();
 
@@ -113,7 +113,7 @@ public class Enemy : MonoBehaviour
                     bullet.GetComponent<Rigidbody2D>().velocity = dir * bulletSpeed;
 
                     // The smoke stays on the cannon at the muzzle.
-                    GameObject smoke = Instantiate(levelComponents.GetComponent<LevelComponent>().enemyCannonSmoke, new Vector3(cannon.position.x + i, cannon.position.y, 1), cannon.rotation);
+                    GameObject smoke = Instantiate(levelComponents.GetComponent<LevelComponent>().enemyCannonSmoke, new Vector3(cannon.position.x + muzzleX, cannon.position.y, 1), cannon.rotation);
                     smoke.transform.SetParent(cannon);
 
                     // Bullets are only removed from this list by cleanEnemyBulletsFromScreen.

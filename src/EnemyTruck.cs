@@ -8,8 +8,8 @@ using UnityEngine;
 public class EnemyTruck : Enemy
 {
     public GameObject levelComponents;
-    private float chooperSpeedX = 50;
-    private float chooperSpeedY = 20;
+    private float speedX = 50;
+    private float speedY = 20;
     private float bulletSpeed = 200;
     private float moveToX;
     private bool onDestinationX;
@@ -76,7 +76,7 @@ public class EnemyTruck : Enemy
                 shootFirstTime += Time.deltaTime;
                 if (!onDestinationX)
                 {
-                    this.GetComponent<Transform>().position = Vector3.MoveTowards(new Vector3(this.GetComponent<Transform>().position.x, this.GetComponent<Transform>().position.y, 1), new Vector3(moveToX, this.GetComponent<Transform>().position.y, 1), chooperSpeedX * Time.deltaTime);
+                    this.GetComponent<Transform>().position = Vector3.MoveTowards(new Vector3(this.GetComponent<Transform>().position.x, this.GetComponent<Transform>().position.y, 1), new Vector3(moveToX, this.GetComponent<Transform>().position.y, 1), speedX * Time.deltaTime);
                     if (this.GetComponent<Transform>().position.x == moveToX)
                         this.onDestinationX = true;
                 }
@@ -96,42 +96,43 @@ public class EnemyTruck : Enemy
                 // The timer resets only after a shot, so there is one shot per roughly 3 seconds.
                 if (shootFirstTime > 3)
                 {
-                    // (i, k) is the muzzle offset. Non-white trucks use k 22 and i ±38. White
-                    // trucks use k 0 and i -38 from the left or 25 from the right.
-                    int i = 0;
-                    int k = 0;
+                    // (muzzleX, muzzleY) is the muzzle offset. Non-white trucks use muzzleY 22 and
+                    // muzzleX ±38. White trucks use muzzleY 0 and muzzleX -38 from the left or 25
+                    // from the right.
+                    int muzzleX = 0;
+                    int muzzleY = 0;
                     if (!isWhite)
-                        k = 22;
+                        muzzleY = 22;
                     else
-                        k = 0;
+                        muzzleY = 0;
                     if (!isWhite)
                     {
                         if (comingFromLeft)
                         {
-                            i = -38;
+                            muzzleX = -38;
                         }
                         else
                         {
-                            i = 38;
+                            muzzleX = 38;
                         }
                     } else
                     {
                         if (comingFromLeft)
                         {
-                            i = -38;
+                            muzzleX = -38;
                         }
                         else
                         {
-                            i = 25;
+                            muzzleX = 25;
                         }
                     }
                     
                     // GetComponentInChildren<Transform> returns this object's own Transform, so
-                    // the spawn point is the truck's localPosition plus (i, k).
-                    GameObject bullet = Instantiate(levelComponents.GetComponent<LevelComponent>().enemyBullet, new Vector3(this.GetComponentInChildren<Transform>().localPosition.x + i, this.GetComponentInChildren<Transform>().localPosition.y + k, 1), this.GetComponent<Transform>().rotation);
+                    // the spawn point is the truck's localPosition plus (muzzleX, muzzleY).
+                    GameObject bullet = Instantiate(levelComponents.GetComponent<LevelComponent>().enemyBullet, new Vector3(this.GetComponentInChildren<Transform>().localPosition.x + muzzleX, this.GetComponentInChildren<Transform>().localPosition.y + muzzleY, 1), this.GetComponent<Transform>().rotation);
 
                     //Calculate the direction 
-                    Vector2 dir = new Vector2((GameObject.FindGameObjectWithTag("Player").GetComponent<Rigidbody2D>().position.x - this.GetComponent<Transform>().position.x) - i, GameObject.FindGameObjectWithTag("Player").GetComponent<Rigidbody2D>().position.y - this.GetComponent<Transform>().position.y - k);
+                    Vector2 dir = new Vector2((GameObject.FindGameObjectWithTag("Player").GetComponent<Rigidbody2D>().position.x - this.GetComponent<Transform>().position.x) - muzzleX, GameObject.FindGameObjectWithTag("Player").GetComponent<Rigidbody2D>().position.y - this.GetComponent<Transform>().position.y - muzzleY);
                     //Normalize the direction               
                     dir.Normalize();
 
