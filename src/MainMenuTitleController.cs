@@ -37,7 +37,7 @@ public class MainMenuTitleController : MonoBehaviour
     private Button ui_mainmenu_btn_takeallyoucan;
     private Button ui_mainmenu_btn_chopperrampage;
     private Button ui_mainmenu_btn_landfury;
-    private Button ui_mainmenu_btn_sniperskill;
+    private Button ui_mainmenu_btn_runkidrun;
 
     //gamemode 1
     private Image ui_gamemode1_bestscore_image;
@@ -109,7 +109,7 @@ public class MainMenuTitleController : MonoBehaviour
         // is used in FixedUpdate.
         ui_mainmenu_btn_chopperrampage = GameObject.FindGameObjectWithTag("ui_mainmenu_btn_chooperrampage").GetComponent<Button>();
         ui_mainmenu_btn_landfury = GameObject.FindGameObjectWithTag("ui_mainmenu_btn_landfury").GetComponent<Button>();
-        ui_mainmenu_btn_sniperskill = GameObject.FindGameObjectWithTag("ui_mainmenu_btn_sniperskill").GetComponent<Button>();
+        ui_mainmenu_btn_runkidrun = GameObject.FindGameObjectWithTag("ui_mainmenu_btn_sniperskill").GetComponent<Button>();
 
         //gamemod 1
         ui_gamemode1_bestscore_image = GameObject.FindGameObjectWithTag("ui_gamemode1_bestscore_image").GetComponent<Image>();
@@ -415,7 +415,7 @@ public class MainMenuTitleController : MonoBehaviour
         //lock tryb 5 - odblokowanie
         if (PlayerPrefs.GetInt("gamemod4_cup1") != 0)
         {
-            ui_mainmenu_btn_sniperskill.interactable = true;
+            ui_mainmenu_btn_runkidrun.interactable = true;
             ui_gamemode5_emptycoppercup_image.enabled = true;
             ui_gamemode5_emptyplatecup_image.enabled = true;
             ui_gamemode5_emptygoldcup_image.enabled = true;
@@ -423,7 +423,7 @@ public class MainMenuTitleController : MonoBehaviour
         }
         else
         {
-            ui_mainmenu_btn_sniperskill.interactable = false;
+            ui_mainmenu_btn_runkidrun.interactable = false;
             ui_gamemode5_emptycoppercup_image.enabled = false;
             ui_gamemode5_emptyplatecup_image.enabled = false;
             ui_gamemode5_emptygoldcup_image.enabled = false;
