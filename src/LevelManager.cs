@@ -522,7 +522,7 @@ public class LevelManager : MonoBehaviour
                 if (isLife)
                 {
                     if (player.getLife() < 3)
-                        player.setLife(1);
+                        player.addLife(1);
                 }
                 else
                 {

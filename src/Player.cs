@@ -604,10 +604,9 @@ public class Player : MonoBehaviour
     }
 
     /// <summary>
-    /// This adds to life rather than replacing it; at 2 lives, setLife(1) gives 3. There is no
-    /// upper bound here.
+    /// At 2 lives, addLife(1) gives 3. There is no upper bound here.
     /// </summary>
-    public void setLife(int value)
+    public void addLife(int value)
     {
         life += value;
     }
